@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Current level; the scenes are named "level" plus this number.
+/// </summary>
+public class LevelContoller
+{
+    public static int level;
+}

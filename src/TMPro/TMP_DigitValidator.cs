@@ -1,0 +1,20 @@
+using System;
+
+namespace TMPro
+{
+    [Serializable]
+    public class TMP_DigitValidator : TMP_InputValidator
+    {
+        public override char Validate(ref string text, ref int pos, char ch)
+        {
+            if (ch >= '0' && ch <= '9')
+            {
+                pos += 1;
+                return ch;
+            }
+
+            // Returning '\0' makes the input field reject the character.
+            return (char)0;
+        }
+    }
+}
