@@ -23,7 +23,7 @@ public class CloudCollision : MonoBehaviour
 
                 if (CountPoints.points <= 0){
                     LifesControl lifesControl = GameObject.Find("Canvas/Lives").GetComponent<LifesControl>();
-                    GameObject gameOver = GameObject.Find("Canvas/GameOver"); 
+                    GameObject gameOver = GameObject.Find("Canvas").transform.Find("GameOver").gameObject;
 
                     // With lives left the level reloads after a delay; on the last life the game
                     // over panel shows instead.

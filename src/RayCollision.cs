@@ -15,7 +15,7 @@ public class RayCollision : MonoBehaviour
 
              if (CountPoints.points <= 0){
                     LifesControl lifesControl = GameObject.Find("Canvas/Lives").GetComponent<LifesControl>();
-                    GameObject gameOver = GameObject.Find("Canvas/GameOver"); 
+                    GameObject gameOver = GameObject.Find("Canvas").transform.Find("GameOver").gameObject;
 
                     if(LifeCount.lives > 1){
 
