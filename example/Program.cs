@@ -20,8 +20,7 @@ public static class Program
         bool quit = false;
         Application.quitting += () => quit = true;
         Scenes.Register();
-        SceneManager.LoadScene("level9");
-        Settle();
+        Load("level9");
         Console.WriteLine("scene level9");
         for (string line; !quit && (line = Console.ReadLine()) != null;)
         {
@@ -94,6 +93,13 @@ public static class Program
         {
             Console.WriteLine("unknown command, or no active object at that path; commands: wait S, hold KEY S, press KEY, click PATH METHOD, hit PATH OTHER, drag PIECE SLOT, show, type digit|phone CHARS");
         }
+    }
+
+    /// <summary>Loads the scene as an event would, and starts it.</summary>
+    public static void Load(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        Settle();
     }
 
     /// <summary>The frame that the event happened in, and the next, which starts a scene loaded in it.</summary>

@@ -28,9 +28,7 @@ public abstract class Game
     protected static void Load(int level)
     {
         LevelContoller.level = level;
-        SceneManager.LoadScene("level" + level);
-        Host.Frame(0);
-        Host.Frame(0);
+        Program.Load("level" + level);
     }
 
     protected static void Run(string line) => Program.Run(line);
